@@ -22,23 +22,28 @@ namespace ItemSolution {
             errorCount = 0;
             errorList = "";
             string folder = folderBrowserDialog1.SelectedPath;
-            string itemDb = File.ReadAllText(Path.Combine(folder, "item_db.conf"), Encoding.Default);
-            StringBuilder lua = new StringBuilder("tbl = {\n");
-            foreach (string id in new StringClass().GetAllBetween(itemDb, "{\n\tId: ", "\n")) {
-                Item item = new Item(this, int.Parse(id));
-                lua.Append("\t[" + item.id + "] = {\n");
-                lua.Append("\t\tunidentifiedDisplayName = " + LuaString(item.unidentifiedName) + ",\n");
-                lua.Append("\t\tunidentifiedResourceName = " + LuaString(item.unidentifiedRes) + ",\n");
-                lua.Append("\t\tunidentifiedDescriptionName = " + LuaLines(item.unidentifiedDesc) + ",\n");
-                lua.Append("\t\tidentifiedDisplayName = " + LuaString(item.name) + ",\n");
-                lua.Append("\t\tidentifiedResourceName = " + LuaString(item.res) + ",\n");
-                lua.Append("\t\tidentifiedDescriptionName = " + LuaLines(item.desc) + ",\n");
-                lua.Append("\t\tslotCount = " + item.slots + ",\n");
-                lua.Append("\t\tClassNum = " + item.classNum + "\n");
-                lua.Append("\t},\n");
+            try {
+                string itemDb = File.ReadAllText(Path.Combine(folder, "item_db.conf"), Encoding.Default);
+                StringBuilder lua = new StringBuilder("tbl = {\n");
+                foreach (string id in new StringClass().GetAllBetween(itemDb, "{\n\tId: ", "\n")) {
+                    Item item = new Item(this, int.Parse(id));
+                    lua.Append("\t[" + item.id + "] = {\n");
+                    lua.Append("\t\tunidentifiedDisplayName = " + LuaString(item.unidentifiedName) + ",\n");
+                    lua.Append("\t\tunidentifiedResourceName = " + LuaString(item.unidentifiedRes) + ",\n");
+                    lua.Append("\t\tunidentifiedDescriptionName = " + LuaLines(item.unidentifiedDesc) + ",\n");
+                    lua.Append("\t\tidentifiedDisplayName = " + LuaString(item.name) + ",\n");
+                    lua.Append("\t\tidentifiedResourceName = " + LuaString(item.res) + ",\n");
+                    lua.Append("\t\tidentifiedDescriptionName = " + LuaLines(item.desc) + ",\n");
+                    lua.Append("\t\tslotCount = " + item.slots + ",\n");
+                    lua.Append("\t\tClassNum = " + item.classNum + "\n");
+                    lua.Append("\t},\n");
+                }
+                lua.Append("}\n");
+                File.WriteAllText(Path.Combine(folder, "itemInfo.lua"), lua.ToString(), Encoding.Default);
+            } catch (IOException ex) {
+                errorCount++;
+                errorList += ex.Message + "\r\n";
             }
-            lua.Append("}\n");
-            File.WriteAllText(Path.Combine(folder, "itemInfo.lua"), lua.ToString(), Encoding.Default);
             errorCountLabel.Text = "Errors: " + errorCount;
             errorListBox.Text = errorList;
         }

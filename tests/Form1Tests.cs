@@ -49,5 +49,16 @@ namespace ItemSolution.Tests {
                 Assert.DoesNotContain("(1201)", folder.form.errorList);
             }
         }
+
+        [Fact]
+        public void GenerateShowsAMissingItemDbOnTheForm() {
+            using (TableFolder folder = new TableFolder(true, "")) {
+                File.Delete(Path.Combine(folder.path, "item_db.conf"));
+                folder.form.Generate();
+                Assert.Equal("Errors: 1", folder.form.Controls["errorCountLabel"].Text);
+                Assert.Contains("item_db.conf", folder.form.Controls["errorListBox"].Text);
+                Assert.False(File.Exists(Path.Combine(folder.path, "itemInfo.lua")));
+            }
+        }
     }
 }
