@@ -34,7 +34,6 @@ namespace ItemSolution {
             this.Inicialize(itemid);
         }
         public void Inicialize(int itemid) {
-            StringClass sc = new StringClass();
             //unidentified name
             StreamReader reader = new StreamReader(parent.folderBrowserDialog1.SelectedPath + "\\" + FileList[2], Encoding.Default, true);
             string file = reader.ReadToEnd();
